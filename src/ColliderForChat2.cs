@@ -93,6 +93,7 @@ public class ColliderForChat2: MonoBehaviour
         GetComponent<AudioSource>().Stop();
         GetComponent<AudioSource>().Play();
         TextUnder.me.MessageOn(AllTextController.instance.TextControl(3711));
+        StartCoroutine("VaccineFound");
         yield return new WaitForSeconds(1f);
         Controller.me.keyHolded = false;
         Controller.me.isHeStoppedForAnimation = false;
@@ -151,7 +152,7 @@ public class ColliderForChat2: MonoBehaviour
         yield return new WaitForSeconds(2f);
         blahPlayer.FadeIn(AllTextController.instance.TextControl(5004));
         // ShockEnd is triggered 69 s of waits after this.
-        PlatformerController.me.animator.SetTrigger("Shock");
+        PlatformerController.me.anim.SetTrigger("Shock");
         GetComponent<AudioSource>().Stop();
         GetComponent<AudioSource>().Play();
         TextUnder.me.MessageOn(AllTextController.instance.TextControl(5005));
@@ -165,7 +166,7 @@ public class ColliderForChat2: MonoBehaviour
         yield return new WaitForSeconds(3f);
         blahOld.FadeInForChatting(AllTextController.instance.TextControl(5007));
         yield return new WaitForSeconds(7f);
-        PlatformerController.me.animator.SetTrigger("Cry");
+        PlatformerController.me.anim.SetTrigger("Cry");
         blahPlayer.FadeIn(AllTextController.instance.TextControl(5008));
         yield return new WaitForSeconds(6f);
         blahPlayer.FadeIn(AllTextController.instance.TextControl(5009));
@@ -180,7 +181,7 @@ public class ColliderForChat2: MonoBehaviour
         yield return new WaitForSeconds(7f);
         blahOld.FadeInForChatting(AllTextController.instance.TextControl(5014));
         yield return new WaitForSeconds(6f);
-        PlatformerController.me.animator.SetTrigger("ShockEnd");
+        PlatformerController.me.anim.SetTrigger("ShockEnd");
         yield return new WaitForSeconds(4f);
         blahPlayer.FadeIn(AllTextController.instance.TextControl(5015));
         yield return new WaitForSeconds(6f);

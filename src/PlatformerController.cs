@@ -5,7 +5,7 @@ using System.Collections;
 /// Player controller: walking, jumping, wall climbing, wall jumps and ledge climbing; exposes
 /// itself through the static me.
 /// </summary>
-public class MainCharacterControl : MonoBehaviour
+public class PlatformerController : MonoBehaviour
 {
     [HideInInspector]
     public bool facingRight = true; 
@@ -28,7 +28,7 @@ public class MainCharacterControl : MonoBehaviour
     private bool isCrawling = false;
     private bool isHeReadyForCrawling = false;
 
-    public static MainCharacterControl me;
+    public static PlatformerController me;
     private bool crawlFirst = true;
     private bool wallJump = false;
     private bool wallTouchEnabled = true;
@@ -186,6 +186,12 @@ public class MainCharacterControl : MonoBehaviour
         {
             h = Input.GetAxis("Horizontal");
         }
+        // A cutscene's MoveHim walks him for its steps, even while the keys are held.
+        if (moveHimSteps > 0 && !Controller.me.isHeStoppedForAnimation)
+        {
+            h = moveHimDirection;
+            moveHimSteps--;
+        }
    
 
         if (heIsBumping)
@@ -338,6 +344,32 @@ public class MainCharacterControl : MonoBehaviour
             transform.localScale = theScale;
         }
 
+    }
+
+    private int moveHimSteps;
+    private float moveHimDirection;
+
+    /// <summary>
+    /// Walks the player for that many physics steps in the direction (1 right, -1 left).
+    /// </summary>
+    public void MoveHim(int steps, float direction)
+    {
+        moveHimSteps = steps;
+        moveHimDirection = direction;
+    }
+
+    public void FireAni()
+    {
+        anim.SetTrigger("Fire");
+    }
+
+    /// <summary>
+    /// The jump the Jump button starts; the animation's Jump event adds the force.
+    /// </summary>
+    public void JumpFromController()
+    {
+        jump = true;
+        anim.SetTrigger("Jump");
     }
 
     void Jump()
