@@ -1233,7 +1233,7 @@ public class MenuCall : MonoBehaviour {
 		
 		cursorIndex = 1;
 		
-		resolutionIndex = PlayerPrefs.GetInt ("ResolutionIndex", 1);
+		resolutionIndex = PlayerPrefs.GetInt ("ResolutionMode", 1);
 		
 		if (resolutionIndex == 1) {
 			GraphicsText.GetComponent<UILabel> ().text = "<  " + AllTextController.instance.TextControl (1048) + "  >";

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-using FlippingControl;
+using static FlippingControl;
 
 /// <summary>
 /// Plays the collected-vaccine popup. Three icons and the extra-count badge rise, hold, then leave
