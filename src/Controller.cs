@@ -29,7 +29,8 @@ public class Controller : MonoBehaviour
 	void Start()
 	{
 		MusicSingleTone.me.StartCoroutine("PlayBGMOfLevels");
-		if (MusicSingleTone.me.IsThisDEMO && WorldNum > 1)
+		// Levels only: the world map (scene 100) the panel sends the player to must not show it again.
+		if (MusicSingleTone.me.IsThisDEMO && WorldNum > 1 && SceneNum != 100)
 		{
 			MenuCall.me.StartCoroutine("DEMOInfoCalled");
 		}
