@@ -43,9 +43,6 @@ namespace UnityEngine
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
 		public void SetFloat(string name, float value) { floats[name] = value; }
-		public float GetFloat(string name) { float v; floats.TryGetValue(name, out v); return v; }
-		public void SetInteger(string name, int value) { ints[name] = value; }
-		public int GetInteger(string name) { int v; ints.TryGetValue(name, out v); return v; }
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
 		{

@@ -68,17 +68,6 @@ namespace UnityEngine
 			foreach (Component c in components) if (c is T) l.Add((T)(object)c);
 			return l.ToArray();
 		}
-		public T GetComponentInChildren<T>()
-		{
-			if (!activeInHierarchy) return default(T);
-			foreach (Component c in components) if (c is T) return (T)(object)c;
-			foreach (Transform ch in t.children)
-			{
-				T found = ch.gameObject.GetComponentInChildren<T>();
-				if (found != null) return found;
-			}
-			return default(T);
-		}
 
 		public void SendMessage(string methodName) { Host.Send(this, methodName, null, false, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { Host.Send(this, methodName, value, true, SendMessageOptions.RequireReceiver); }

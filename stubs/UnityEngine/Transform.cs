@@ -37,7 +37,6 @@ namespace UnityEngine
 		}
 		public Vector3 lossyScale { get { return HasParent ? Vector3.Scale(parentT.lossyScale, ls) : ls; } }
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return lr.eulerAngles; } set { lr = Quaternion.Euler(value); } }
 
 		public Transform parent { get { return parentT; } set { SetParent(value, true); } }
 		public void SetParent(Transform p) { SetParent(p, true); }
@@ -76,10 +75,7 @@ namespace UnityEngine
 			return t;
 		}
 
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 		public Transform root { get { Transform t = this; while (!ReferenceEquals(t.parentT, null)) t = t.parentT; return t; } }
-		public void Translate(Vector3 translation) { position += rotation * translation; }
 		public Vector3 TransformPoint(Vector3 p) { return position + Vector3.Scale(lossyScale, p); }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}
