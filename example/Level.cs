@@ -24,13 +24,16 @@ public static class Level
 	public const float MachineX = 88f;
 
 	static int startScene, startWorld;
+	// A demo build's first scene holds MusicSingleTone with IsThisDEMO ticked.
+	static bool demoBuild;
 	static GameObject zombiePrefab, tilePrefab, tilePrefab2;
 
 	/// <summary>Registers the build's scenes and the builder, then loads "Level" + sceneNum.</summary>
-	public static void Start(int sceneNum, int worldNum)
+	public static void Start(int sceneNum, int worldNum, bool demo = false)
 	{
 		startScene = sceneNum;
 		startWorld = worldNum;
+		demoBuild = demo;
 		Host.Scenes.Clear();
 		Host.Scenes.Add("Level" + sceneNum);
 		Host.Scenes.Add("World");
@@ -75,6 +78,7 @@ public static class Level
 			GameObject music = new GameObject("MusicSingleTone");
 			music.AddComponent<AudioSource>();
 			MusicSingleTone tone = music.AddComponent<MusicSingleTone>();
+			tone.IsThisDEMO = demoBuild;
 			tone.MusicClips = new AudioClip[15];
 			for (int i = 0; i < 15; i++)
 				tone.MusicClips[i] = Clip("clip" + i, 120f);

@@ -8,7 +8,7 @@ using UnityEngine;
 
 static class Program
 {
-	const string Usage = "commands: hold <Key>[+<Key>...] <seconds> | press <Key> | wait <seconds> | pad on | pad off | quit";
+	const string Usage = "commands: hold <Key>[+<Key>...] <seconds> | press <Key> | wait <seconds> | pad on | pad off | send <Object> <Method> [argument] | quit";
 	// Frames a value stays unchanged before it counts as settled (the camera eases in slowly).
 	// A sound is printed once it has played (or stayed off) for SoundFrames, so its volume is set.
 	const int SettleFrames = 10, CameraFrames = 30, SoundFrames = 2;
@@ -43,7 +43,7 @@ static class Program
 		int scene = args.Length > 0 ? int.Parse(args[0]) : 1;
 		int world = args.Length > 1 ? int.Parse(args[1]) : 1;
 		Host.SceneLoaded += SceneLoaded;
-		Level.Start(scene, world);
+		Level.Start(scene, world, args.Length > 2 && args[2] == "demo");
 
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -73,6 +73,8 @@ static class Program
 				goOn = Run(seconds);
 			else if (words[0] == "pad" && words.Length == 2 && (words[1] == "on" || words[1] == "off"))
 				Host.PlugPad(words[1] == "on");
+			else if (words[0] == "send" && words.Length >= 3 && GameObject.Find(words[1]) != null)
+				Send(GameObject.Find(words[1]), line.Trim().Split((char[])null, 4, StringSplitOptions.RemoveEmptyEntries));
 			else if (words[0] == "quit" && words.Length == 1)
 				goOn = false;
 			else
@@ -93,6 +95,18 @@ static class Program
 				return false;
 		}
 		return true;
+	}
+
+	// What a level's trigger or animation event does: the message, with an int, text or no argument.
+	static void Send(GameObject target, string[] parts)
+	{
+		int number;
+		if (parts.Length < 4)
+			target.SendMessage(parts[2]);
+		else if (int.TryParse(parts[3], out number))
+			target.SendMessage(parts[2], number);
+		else
+			target.SendMessage(parts[2], parts[3]);
 	}
 
 	static bool Seconds(string text, out float seconds)
