@@ -15,9 +15,6 @@ public class TypewriterEffect : MonoBehaviour {
 	float mTime;
 	bool mActive;
 
-	/// <summary>True while the text is being typed.</summary>
-	public bool isActive { get { return mActive; } }
-
 	/// <summary>Takes the label's current text as the full text and types it from the start.</summary>
 	public void ResetToBeginning() {
 		UILabel label = GetComponent<UILabel>();

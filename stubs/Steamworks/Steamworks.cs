@@ -116,7 +116,6 @@ namespace Steamworks {
 
 	public struct UserAchievementStored_t {
 		public ulong m_nGameID;
-		public bool m_bGroupAchievement;
 		public string m_rgchAchievementName;
 		public uint m_nCurProgress;
 		public uint m_nMaxProgress;
@@ -127,7 +126,5 @@ namespace Steamworks {
 	}
 
 	public struct NumberOfCurrentPlayers_t {
-		public byte m_bSuccess;
-		public int m_cPlayers;
 	}
 }

@@ -1,54 +1,40 @@
-// Stand-in for the Unity engine: Animator (parameters, triggers, clip events and states set by the host),
+// Stand-in for the Unity engine: Animator (parameters, triggers and clip events set by the host; no states),
 // AudioClip, AudioSource, Sprite, SpriteRenderer, Camera. Nothing is drawn or heard.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	// There is no animator controller, so no state is ever current.
 	public struct AnimatorStateInfo
 	{
-		readonly string state;
-		internal AnimatorStateInfo(string state) { this.state = state; }
-		public bool IsName(string name) { return name == state || name == "Base Layer." + state; }
+		public bool IsName(string name) { return false; }
 	}
 
 	public class Animator : Behaviour
 	{
-		sealed class Ev { public string trigger, function, state; public float delay; }
+		sealed class Ev { public string trigger, function; public float delay; }
 		sealed class Due { public double at; public string function; }
 
 		Dictionary<string, float> floats = new Dictionary<string, float>();
-		Dictionary<string, int> ints = new Dictionary<string, int>();
 		Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		List<Ev> events = new List<Ev>();
 		List<Due> pending = new List<Due>();
-		string state = "";
-		double stateUntil;
 
 		// HOST: the clip of `trigger` sends `function` to this object `delay` scaled seconds after the trigger is set.
 		public void AddEvent(string trigger, float delay, string function) { events.Add(new Ev { trigger = trigger, delay = delay, function = function }); }
-		// HOST: setting `trigger` makes `stateName` the current state for `length` scaled seconds.
-		public void AddState(string trigger, string stateName, float length) { events.Add(new Ev { trigger = trigger, delay = length, state = stateName }); }
 
 		public void SetTrigger(string name)
 		{
 			bools[name] = true;
 			foreach (Ev e in events)
-			{
-				if (e.trigger != name) continue;
-				if (e.state != null) { state = e.state; stateUntil = Time.scaled + e.delay; }
-				else pending.Add(new Due { at = Time.scaled + e.delay, function = e.function });
-			}
+				if (e.trigger == name) pending.Add(new Due { at = Time.scaled + e.delay, function = e.function });
 		}
 		public void ResetTrigger(string name) { bools[name] = false; }
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
 		public void SetFloat(string name, float value) { floats[name] = value; }
 
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
-		{
-			if (state != "" && Time.scaled + 1e-5 >= stateUntil) state = "";
-			return new AnimatorStateInfo(state);
-		}
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { return new AnimatorStateInfo(); }
 
 		// Sends the clip events that are due, earliest first.
 		internal void Tick()
@@ -66,10 +52,8 @@ namespace UnityEngine
 		internal override void AfterCopy()
 		{
 			floats = new Dictionary<string, float>(floats);
-			ints = new Dictionary<string, int>(ints);
 			bools = new Dictionary<string, bool>(bools);
 			pending = new List<Due>();
-			state = "";
 		}
 	}
 

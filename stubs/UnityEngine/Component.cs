@@ -33,7 +33,6 @@ namespace UnityEngine
 			get { return on; }
 			set { if (on == value) return; on = value; EnabledChanged(); }
 		}
-		public bool isActiveAndEnabled { get { return on && go.activeInHierarchy; } }
 		internal virtual void EnabledChanged() { }
 	}
 
@@ -61,7 +60,6 @@ namespace UnityEngine
 
 		public void StopCoroutine(string methodName) { Host.StopRoutines(co => ReferenceEquals(co.owner, this) && co.methodName == methodName); }
 		public void StopCoroutine(IEnumerator routine) { Host.StopRoutines(co => ReferenceEquals(co.routine, routine)); }
-		public void StopAllCoroutines() { Host.StopRoutines(co => ReferenceEquals(co.owner, this)); }
 	}
 
 	public class YieldInstruction { }

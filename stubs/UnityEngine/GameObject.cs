@@ -23,7 +23,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return t; } }
-		public bool activeSelf { get { return self; } }
 		public bool activeInHierarchy { get { return self && (ReferenceEquals(t.parentT, null) || t.parentT.gameObject.activeInHierarchy); } }
 		internal bool InPrefab { get { return t.root.gameObject.isPrefab; } }
 

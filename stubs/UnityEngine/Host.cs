@@ -90,7 +90,6 @@ namespace UnityEngine
 		}
 
 		public static void SetKey(KeyCode key, bool down) { Input.Set(key, down); }
-		public static void ReleaseAllKeys() { Input.ReleaseAll(); }
 		public static void PlugPad(bool plugged) { Input.pad = plugged; }
 
 		public static void MakePrefab(GameObject go)

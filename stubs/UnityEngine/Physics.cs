@@ -10,16 +10,11 @@ namespace UnityEngine
 		public Bounds(Vector3 center, Vector3 size) { c = center; e = size * 0.5f; }
 		public Vector3 center { get { return c; } set { c = value; } }
 		public Vector3 size { get { return e * 2f; } set { e = value * 0.5f; } }
-		public Vector3 extents { get { return e; } set { e = value; } }
 		public Vector3 min { get { return c - e; } }
 		public Vector3 max { get { return c + e; } }
 		public bool Intersects(Bounds b)
 		{
 			return min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
-		}
-		public bool Contains(Vector3 p)
-		{
-			return p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
 		}
 		public override string ToString() { return "Center: " + c + ", Extents: " + e; }
 	}

@@ -25,8 +25,6 @@ namespace UnityEngine
 		public static float fixedDeltaTime { get { return fixedStep; } set { fixedStep = value; } }
 		public static float timeScale { get { return scale; } set { scale = Math.Max(0f, value); } }
 		public static float realtimeSinceStartup { get { return (float)real; } }
-		public static float unscaledTime { get { return (float)real; } }
-		public static int frameCount { get { return frames; } }
 	}
 
 	public enum KeyCode
@@ -84,9 +82,7 @@ namespace UnityEngine
 		static bool Any(HashSet<KeyCode> set, KeyCode[] keys) { foreach (KeyCode k in keys) if (set.Contains(k)) return true; return false; }
 		static bool Button(HashSet<KeyCode> set, string name) { KeyCode[][] a = Axis(name); return Any(set, a[0]) || Any(set, a[1]); }
 
-		public static bool GetButton(string name) { return Button(now, name); }
 		public static bool GetButtonDown(string name) { return Button(now, name) && !Button(before, name); }
-		public static bool GetButtonUp(string name) { return !Button(now, name) && Button(before, name); }
 		public static float GetAxisRaw(string name)
 		{
 			KeyCode[][] a = Axis(name);
@@ -156,7 +152,6 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 		public static bool HasKey(string key) { return All().ContainsKey(key); }
 		public static void DeleteAll() { All().Clear(); Write(); }
-		public static void Save() { Write(); }
 	}
 
 	public class AsyncOperation : YieldInstruction
@@ -223,7 +218,6 @@ namespace UnityEngine
 	{
 		readonly byte[] data;
 		internal TextAsset(byte[] data) { this.data = data; }
-		public byte[] bytes { get { return data; } }
 		public string text { get { return new UTF8Encoding(false).GetString(data).TrimStart('\uFEFF'); } }
 	}
 

@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine: Transform. World position = parent's position + parent's lossyScale * localPosition
 // (componentwise); rotation is kept but does not move children.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform parentT;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -36,7 +35,6 @@ namespace UnityEngine
 			set { lr = HasParent ? Inverse(parentT.rotation) * value : value; }
 		}
 		public Vector3 lossyScale { get { return HasParent ? Vector3.Scale(parentT.lossyScale, ls) : ls; } }
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 
 		public Transform parent { get { return parentT; } set { SetParent(value, true); } }
 		public void SetParent(Transform p) { SetParent(p, true); }
@@ -76,7 +74,5 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { Transform t = this; while (!ReferenceEquals(t.parentT, null)) t = t.parentT; return t; } }
-		public Vector3 TransformPoint(Vector3 p) { return position + Vector3.Scale(lossyScale, p); }
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}
 }
