@@ -1261,9 +1261,8 @@ public class MenuCall : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Options to language. The label follows the language currently active in I2, not
-	/// languageIndex. If the active language is neither "English" nor "Korean", the label keeps its
-	/// previous text.
+	/// Options to language. The label and languageIndex follow the language currently active in I2.
+	/// If the active language is neither "English" nor "Korean", both keep their previous values.
 	/// </summary>
 	IEnumerator LanguageButtonChosen(){
 		isAniMoving = true;
@@ -1280,8 +1279,10 @@ public class MenuCall : MonoBehaviour {
 		cursorIndex = 1;
 		
 		if (I2.Loc.LocalizationManager.CurrentLanguage == "English") {
+			languageIndex = 1;
 			GraphicsText.GetComponent<UILabel> ().text = "<  " + AllTextController.instance.TextControl (1053) + "  >";
 		} else if (I2.Loc.LocalizationManager.CurrentLanguage == "Korean") {
+			languageIndex = 2;
 			GraphicsText.GetComponent<UILabel> ().text = "<  " + AllTextController.instance.TextControl (1054) + "  >";
 		}
 		
@@ -1462,9 +1463,9 @@ public class MenuCall : MonoBehaviour {
 		yield return StartCoroutine (FlippingControl.CoroutineUtil.WaitForRealSeconds(2f));
 		isMenuCalled = false;
 		Controller.me.PauseTheGame ();
-		isAniMoving = false;
 		
 		if (Controller.me.SceneNum == 100) {
+			isAniMoving = false;
 			MusicSingleTone.me.WorldNum = Controller.me.WorldNum;
 			PlayerPrefs.SetInt ("LastWorld", Controller.me.WorldNum);
 			LoadingScreen.showAniWithTips ();
@@ -1473,6 +1474,7 @@ public class MenuCall : MonoBehaviour {
 		}else{
 			MusicSingleTone.me.StartCoroutine ("StopBGMSurely", 0.4f);
 			yield return StartCoroutine (FlippingControl.CoroutineUtil.WaitForRealSeconds(0.5f));
+			isAniMoving = false;
 			// For scenes 12, 25 and 38 the stage number handed on is one less than the scene
 			// number. All other scenes pass it unchanged.
 			if (Controller.me.SceneNum == 12 || Controller.me.SceneNum == 25 || Controller.me.SceneNum == 38){

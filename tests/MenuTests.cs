@@ -83,7 +83,10 @@ public class MenuTests
 		Play.Wait(2f);
 		Open();
 		Down(2);
-		Choose(4f);
+		Choose(2.2f);
+		// Menu pressed while the music stops and the world loads does not open the menu again.
+		Play.Press(KeyCode.Escape);
+		Play.Wait(2f);
 		Assert.Equal("World" + world, Application.loadedLevelName);
 		Assert.Equal(stage, MusicSingleTone.me.StageNum);
 		Assert.Equal(2, PlayerPrefs.GetInt("Level" + scene + "TimeConsumed"));
@@ -176,6 +179,14 @@ public class MenuTests
 		Assert.Equal("Level1", Application.loadedLevelName);
 		Assert.Equal("계속하기", Text("ResumeButton"));
 		Assert.Equal("설정", Text("OptionsButton"));
+
+		// Applying the language screen unchanged keeps Korean.
+		Options(4);
+		Choose();
+		Assert.Equal("<  한국어  >", Text("GraphicsText"));
+		Down(1);
+		Choose(3.5f);
+		Assert.Equal("Korean", PlayerPrefs.GetString("RETSNOMLanguage"));
 
 		Options(3);
 		Choose();
