@@ -76,6 +76,8 @@ public class MusicSingleTone : MonoBehaviour
         {
             StopCoroutine("StopBGM");
             StopCoroutine("StopBGMSurely");
+            iTween.Stop(gameObject);
+            isControllingVolume = false;
             GetComponent<AudioSource>().Stop();
             isPlayingBGM = false;
             isStopping = false;
