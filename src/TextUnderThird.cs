@@ -134,7 +134,7 @@ public class TextUnderThird : MonoBehaviour {
 		TweenAlpha.Begin (this.gameObject, 0.25f, 0.0f);
     	timerIsOn = false;
     	timeTextShown = 0.0f;
-		if(TextUnder.me.timerIsOn){
+		if(TextUnder.me.timerIsOn && TextUnder.me.StackNum > StackNum){
 			TweenPosition.Begin(TextUnder.me.gameObject, 0.5f, this.transform.localPosition);
 			TextUnder.me.StackNum = TextUnder.me.StackNum- 1;
 		}
