@@ -34,6 +34,20 @@ public class HudTests
 		Assert.Empty(Host.Exceptions);
 	}
 
+	// A level loaded while the music fades out (a restart in a conversation) plays at full volume.
+	[Fact]
+	public void ALevelLoadedDuringAFadeOutPlaysAtFullVolume()
+	{
+		Play.Level(1, 1);
+		MusicSingleTone.me.StartCoroutine("StopBGMSurely", 4f);
+		Play.Wait(1f);
+		Application.LoadLevelAsync(Application.loadedLevel);
+		Play.Wait(4f);
+		Assert.Equal("clip4", Playing);
+		Assert.Equal(1f, Music.volume, 3);
+		Assert.Empty(Host.Exceptions);
+	}
+
 	// Three worlds of levels cycle through three tracks each; the first level of each world and
 	// scene 0 are silent; the world map and the endings repeat their own track.
 	[Theory]
@@ -132,6 +146,16 @@ public class HudTests
 		Assert.Equal(0f, Play.Alpha("TextUnderThird"));
 		Assert.Equal(-250f, Row("TextUnder"));
 		Assert.Equal("D", Play.Label("TextUnder").text);
+
+		// The top row stays when the third leaves while it is up.
+		TextUnder.me.MessageOnAfter("E");
+		TextUnder.me.MessageOnAfter("F");
+		Play.Wait(3f);
+		TextUnder.me.MessageOn("G");
+		Play.Wait(2.5f);
+		Assert.Equal(0f, Play.Alpha("TextUnderThird"));
+		Assert.Equal(-250f, Row("TextUnder"));
+		Assert.Equal(1, TextUnder.me.StackNum);
 		Assert.Empty(Host.Exceptions);
 	}
 
