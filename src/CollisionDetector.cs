@@ -20,11 +20,9 @@ public class CollisionDetector : MonoBehaviour
 		if (other.gameObject.tag == "Player")
 		{
 			Debug.Log("Collider is available");
+			// Passes this object's tag as the effect key.
+			Controller.me.FadeIn(tag);// 이펙트
 		}
-		
-		// Runs on any trigger entry, not only the player's, and passes this object's tag as the
-		// effect key.
-		Controller.me.FadeIn(tag);// 이펙트
 	}
 
 

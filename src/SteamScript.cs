@@ -612,9 +612,12 @@ public class SteamScript : MonoBehaviour {
 			BinaryFormatter bf = new BinaryFormatter ();
 			bf.Binder = new ScoreEntryBinder ();
 			FileStream file = File.Open ("mainResources.dat", FileMode.Open);
-			// Replaces the whole list; the file is not closed if deserialization throws.
-			highScores = (System.Collections.Generic.List<ScoreEntry>)bf.Deserialize (file);			
-			file.Close ();
+			// Replaces the whole list; the file is closed even if deserialization throws.
+			try {
+				highScores = (System.Collections.Generic.List<ScoreEntry>)bf.Deserialize (file);			
+			} finally {
+				file.Close ();
+			}
 			for (int i =0; i<61; i++) {
 				// Every level key is rewritten from the file, so the file overrides whatever
 				// PlayerPrefs held.

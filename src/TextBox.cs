@@ -56,6 +56,7 @@ public class TextBox : MonoBehaviour {
 	//All da parameters are being filled
 	public void MessageOn(string t)
 	{
+		StopCoroutine ("BoolBool");
 		boxIsReadyForNext = false;
 		// Fades in only when the box is hidden; an open box just swaps text and restarts typing.
 		if(!boxIsOn){
@@ -73,6 +74,7 @@ public class TextBox : MonoBehaviour {
 	}
 
 	public void MessageOnWithKeyNum(int key){
+		StopCoroutine ("BoolBool");
 		boxIsReadyForNext = false;
 		if(key == 1){
 			GetComponent<UILabel>().text = AllTextController.instance.TextControl (14);
@@ -109,6 +111,7 @@ public class TextBox : MonoBehaviour {
 	
 	public void MessageOff()
 	{
+		StopCoroutine ("BoolBool");
 		TweenAlpha.Begin(gameObject, 0.25f, 0f);
 		nextButton.enabled = false;
 		boxIsOn = false;

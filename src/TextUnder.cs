@@ -181,6 +181,7 @@ public class TextUnder : MonoBehaviour {
 		if (!twice && !TextUnderSecond.me.twice && !TextUnderThird.me.twice) {
 			if (!timerIsOn) {
 				StackNum = 1;
+				this.transform.localPosition = originalPos;
 				twice = true;
 				this.GetComponent<UILabel>().text = t;
 				TweenAlpha.Begin (this.gameObject, 0.25f, 1.0f);        

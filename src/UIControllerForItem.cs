@@ -79,15 +79,18 @@ public class UIControllerForItem : MonoBehaviour {
     {
         if(vac == 1)
         {
-            // Unlike the other paths, this sets the trigger without resetting the pending ones.
+            // The pending colour trigger is cleared first, so it can't flip the icon back later.
+            VaccineSprite1.GetComponent<Animator>().ResetTrigger("MoveGreen");
             VaccineSprite1.GetComponent<Animator>().SetTrigger("MoveBlack");
         }
         else if(vac == 2)
         {
+            VaccineSprite2.GetComponent<Animator>().ResetTrigger("MoveGreen");
             VaccineSprite2.GetComponent<Animator>().SetTrigger("MoveBlack");
         }
         else if (vac == 3)
         {
+            VaccineSprite3.GetComponent<Animator>().ResetTrigger("MovePink");
             VaccineSprite3.GetComponent<Animator>().SetTrigger("MoveBlack");
         }
     }
