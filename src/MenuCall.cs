@@ -414,11 +414,10 @@ public class MenuCall : MonoBehaviour {
 		Controller.me.PauseTheGame ();
 		Clock.me.ResumeTimer ();
 		
-		isAniMoving = false;
-		
 		// Music is told to stop and gets 0.5 s before the scene load starts.
 		MusicSingleTone.me.StartCoroutine ("StopBGMSurely", 0.4f);
 		yield return StartCoroutine (FlippingControl.CoroutineUtil.WaitForRealSeconds(0.5f));
+		isAniMoving = false;
 
 		// WorldNum is handed to MusicSingleTone before the load, because the current Controller
 		// belongs to the scene being left.

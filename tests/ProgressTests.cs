@@ -209,7 +209,10 @@ public class ProgressTests
 		Assert.Equal(1f, Play.Alpha("DEMOInfo"), 2);
 		Assert.Equal(0f, Time.timeScale);
 		Play.Press(KeyCode.Space);
-		Play.Wait(3.5f);
+		Play.Wait(2.2f);
+		// Menu pressed while the world loads does not open the menu.
+		Play.Press(KeyCode.Escape);
+		Play.Wait(1.3f);
 		Assert.Equal("World", Application.loadedLevelName);
 		Assert.Equal(2, Controller.me.WorldNum);
 		Assert.Equal(0f, Play.Alpha("DEMOInfo"));
