@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 10 (music), 11 (messages), 12 (text box) and the rules under them: the music index by
-// scene range and the message rows shifting up.
+// Music, messages, the text box and the rules under them: the music index by scene range and
+// the message rows shifting up.
 public class HudTests
 {
 	static AudioSource Music { get { return MusicSingleTone.me.GetComponent<AudioSource>(); } }

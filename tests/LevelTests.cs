@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Jobs 13 (trigger zones), 14 (cutscenes), 19 (tutorial hints), 21 (parallax, pad marking) and
-// the rules under them, played on the example's level.
+// Trigger zones, cutscenes, tutorial hints, parallax, the pad marking and the rules under them,
+// played on the example's level.
 public class LevelTests
 {
 	const float LowerY = Level.LowerGroundY + 0.2f;

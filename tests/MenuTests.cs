@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The pause menu and its screens (issue 9, jobs 2 to 9), then MenuCall's own rules.</summary>
+/// <summary>The pause menu and its screens, then MenuCall's own rules.</summary>
 public class MenuTests
 {
 	static void Open() { Play.Menu(KeyCode.Escape); }
@@ -28,7 +28,6 @@ public class MenuTests
 
 	static string Text(string name) { return Play.Label(name).text; }
 
-	// Job 2
 	[Fact]
 	public void PauseMenu_OpensMovesTheCursorAndResumes()
 	{
@@ -56,7 +55,6 @@ public class MenuTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// Job 3
 	[Fact]
 	public void Restart_AddsTheLevelTimeAndReloadsIt()
 	{
@@ -73,7 +71,7 @@ public class MenuTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// Job 3, and the hidden rooms (12, 25, 38) handing on the level before them.
+	// The hidden rooms (12, 25, 38) hand on the level before them.
 	[Theory]
 	[InlineData(5, 2, 5)]
 	[InlineData(25, 2, 24)]
@@ -95,7 +93,6 @@ public class MenuTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// Job 3
 	[Fact]
 	public void Exit_FromTheWorldMap_LoadsWorldSelect()
 	{
@@ -110,7 +107,6 @@ public class MenuTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// Job 4
 	[Fact]
 	public void SoundScreen_StepsWrapsAndSavesTheLevels()
 	{
@@ -139,7 +135,6 @@ public class MenuTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// Job 5
 	[Fact]
 	public void GraphicsScreen_AppliesSavesAndShowsAWindowedMode()
 	{
@@ -163,7 +158,6 @@ public class MenuTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// Job 6
 	[Fact]
 	public void LanguageScreen_AppliesKorean_AndHowToPlayFollows()
 	{
@@ -195,7 +189,6 @@ public class MenuTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// Job 7
 	[Fact]
 	public void EraseProgress_WipesPrefsResetsAchievementsAndLoadsWorld()
 	{
@@ -241,7 +234,7 @@ public class MenuTests
 			"[-] to clear [ceff55]2[-] levels\n\n\n[FF7777]Deaths[-]  :  [ceff55]7\n\n\n[FF7777]Zombies killed[-]  :  [ceff55]2";
 	}
 
-	// Job 8 (the hh:mm:ss form is in ProgressTests' daughter summary)
+	// The hh:mm:ss form is in ProgressTests' daughter summary.
 	[Fact]
 	public void StatsScreen_TotalsTheSavedProgress_AndCreditsCycle()
 	{
@@ -270,7 +263,6 @@ public class MenuTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// Job 9
 	[Fact]
 	public void Quit_ConfirmSavesTheScoreFileAndQuits()
 	{

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 1: the player's control from the keys on the example's level.
+// The player's control from the keys on the example's level.
 public class PlayerTests
 {
 	static Vector3 Pos { get { return PlatformerController.me.transform.position; } }

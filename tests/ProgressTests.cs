@@ -8,8 +8,8 @@ using Xunit;
 
 #pragma warning disable SYSLIB0011
 
-/// <summary>Saves, achievements, loading, the mirror selector, the item popup and the demo panel
-/// (issue 9, jobs 8, 15 to 18 and 20), then SteamScript's thresholds.</summary>
+/// <summary>Saves, achievements, loading, the mirror selector, the item popup and the demo panel,
+/// then SteamScript's thresholds.</summary>
 public class ProgressTests
 {
 	static readonly string[] Achievements = {
@@ -52,7 +52,7 @@ public class ProgressTests
 		Play.Wait(0.1f);
 	}
 
-	// Job 8: the daughter scene's summary, here past an hour.
+	// The daughter scene's summary, here past an hour.
 	[Fact]
 	public void DaughterScene_SummaryTotalsTheSavedProgress()
 	{
@@ -66,7 +66,6 @@ public class ProgressTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// Job 15
 	[Fact]
 	public void MirrorSelect_SwitchTogglesAndIsRefusedMidSlide()
 	{
@@ -101,7 +100,6 @@ public class ProgressTests
 
 	static Animator Icon(int i) { return Play.Find("VaccineSprite" + i).GetComponent<Animator>(); }
 
-	// Job 16
 	[Fact]
 	public void ItemPopup_ShowsTheIconsAndBadge_ThenResets()
 	{
@@ -130,7 +128,6 @@ public class ProgressTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// Job 17
 	[Fact]
 	public void LoadingScreen_ShowsATipDuringALoadOnly()
 	{
@@ -152,7 +149,6 @@ public class ProgressTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// Job 18
 	[Fact]
 	public void Achievements_UnlockOnlyOnceStatsArrive()
 	{
@@ -165,7 +161,6 @@ public class ProgressTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// Job 18
 	[Fact]
 	public void ScoreFile_RoundTripsTheProgressPrefs()
 	{
@@ -186,7 +181,6 @@ public class ProgressTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// Job 18
 	[Fact]
 	public void ScoreFile_NamingAnotherTypeIsRefused()
 	{
@@ -199,7 +193,6 @@ public class ProgressTests
 		Assert.Equal(3, PlayerPrefs.GetInt("DeathNum"));
 	}
 
-	// Job 20
 	[Fact]
 	public void DemoPanel_ShowsBeyondWorld1_AndJumpGoesToWorld()
 	{
