@@ -13,10 +13,6 @@ public class ColliderForCameraWork : MonoBehaviour
 	/// </summary>
 	public int Number;
 	
-	public ColliderForCameraWork()
-	{
-	}
-	
 	private void OnTriggerEnter(Collider other)
 	{
 		if (other.gameObject.tag == "Player")

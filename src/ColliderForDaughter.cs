@@ -99,7 +99,7 @@ public class ColliderForDaughter : MonoBehaviour {
 		// Seconds split into h:m:s, e.g. 3725 gives 1, 2 and 5, shown as 01:02:05.
 		int hours = timeConsumed / 3600;
 		int minutes = timeConsumed % 3600 / 60;
-		int seconds = timeConsumed % 3600 % 60;
+		int seconds = timeConsumed % 60;
 
 		// WorldNum is set by the ending that called this coroutine: 4 after the first ending, 1
 		// after the second.

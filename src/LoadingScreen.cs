@@ -16,7 +16,7 @@ public class LoadingScreen : MonoBehaviour {
     void Awake() {
         // A later copy destroys itself so only the first instance survives; hide() then acts on
         // that surviving instance.
-        if ((bool)instance) {
+        if (instance) {
             Destroy(gameObject);
             hide();
             return;

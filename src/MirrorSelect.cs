@@ -33,8 +33,7 @@ public class MirrorSelect : MonoBehaviour
     void Start()
     {
         op = gameObject.transform.localPosition;
-        // Lower selector slot, 112 local units below the start position, e.g. y 40 gives 72...
-        // rather y 40 gives -72.
+        // Lower selector slot, 112 local units below the start position, e.g. y 40 gives -72.
         np = new Vector3(op.x, op.y - 112f, op.z);
     }
 

@@ -322,15 +322,11 @@ public class UIControllerForItem : MonoBehaviour {
     /// </summary>
     void GoBack()
     {
-        Vector3 v = new Vector3(VaccineSprite1.transform.localPosition.x, -200f, 0f);
-        Vector3 v1 = new Vector3(VaccineSprite2.transform.localPosition.x, -200f, 0f);
-        Vector3 v2 = new Vector3(VaccineSprite3.transform.localPosition.x, -200f, 0f);
-        VaccineSprite1.transform.localPosition = v;
-        VaccineSprite2.transform.localPosition = v1;
-        VaccineSprite3.transform.localPosition = v2;
+        VaccineSprite1.transform.localPosition = new Vector3(VaccineSprite1.transform.localPosition.x, -200f, 0f);
+        VaccineSprite2.transform.localPosition = new Vector3(VaccineSprite2.transform.localPosition.x, -200f, 0f);
+        VaccineSprite3.transform.localPosition = new Vector3(VaccineSprite3.transform.localPosition.x, -200f, 0f);
 
-        Vector3 v3 = new Vector3(VaccineX2.transform.localPosition.x, -200f, 0f);
-        VaccineX2.transform.localPosition = v3;
+        VaccineX2.transform.localPosition = new Vector3(VaccineX2.transform.localPosition.x, -200f, 0f);
         
         // Only here does the popup become startable again. If this callback is lost,
         // VaccineUIFadeIn will only ever recolour.
