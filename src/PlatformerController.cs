@@ -80,14 +80,13 @@ public class PlatformerController : MonoBehaviour
                 anim.SetTrigger("Jump");
             }
 
-            float v = 0f;
-            v = Input.GetAxis("Horizontal");
+            float h = Input.GetAxis("Horizontal");
 
             if (Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.UpArrow))
             {
                 // Ledge climbing starts only when horizontal input is not pushing away from the
                 // wall being faced.
-                if ((v >= 0 && facingRight) || (v <= 0 && !facingRight))
+                if ((h >= 0 && facingRight) || (h <= 0 && !facingRight))
                 {
                     if (isHeReadyForCrawling == true && wallTouched == true)
                     {
@@ -118,7 +117,7 @@ public class PlatformerController : MonoBehaviour
                         // Pushes away from the wall at 30 times moveForce (45 with the default
                         // 1.5) and upward at two thirds of jumpForce (about 667 with the default
                         // 1000).
-                        GetComponent<Rigidbody2D>().AddForce(new Vector2(facingRight ? -moveForce * (30) : (moveForce * 30), (jumpForce * 2 / 3)));
+                        GetComponent<Rigidbody2D>().AddForce(new Vector2(facingRight ? -moveForce * 30 : moveForce * 30, (jumpForce * 2 / 3)));
                         // Wall contact stays off for 0.15 s so the character is not caught by the
                         // same wall at once.
                         StartCoroutine("EnableWallTouch");
@@ -132,11 +131,10 @@ public class PlatformerController : MonoBehaviour
                 {
                     // Each up or down press on a wall toggles crawlFirst, which the animator
                     // reads.
-                    crawlFirst = (crawlFirst == false) ? true : false;
+                    crawlFirst = !crawlFirst;
                 }
             }
         }
-        else { }
 
         if (Input.GetKeyDown(KeyCode.K) && grounded && !Controller.me.keyHolded && Controller.me.SceneNum != 0)
         {
@@ -393,17 +391,17 @@ public class PlatformerController : MonoBehaviour
     void CrawlMovement(float v)
     {
 
-        Vector3 a = transform.position;
+        Vector3 position = transform.position;
         if (v > 0)
         {
-            a.y += transform.localScale.y * 0.005f;
+            position.y += transform.localScale.y * 0.005f;
         }
         else if (v < 0)
         {
-            a.y -= transform.localScale.y * 0.005f;
+            position.y -= transform.localScale.y * 0.005f;
         }
 
-        transform.position = a;
+        transform.position = position;
 
 
 
@@ -417,11 +415,11 @@ public class PlatformerController : MonoBehaviour
     /// </summary>
     void CrawlingAlmostFinished()
     {
-        Vector3 a = transform.position;
+        Vector3 position = transform.position;
 
-        a.x += transform.localScale.x * (0.13f / 5);
-        a.y += transform.localScale.y * (0.22f / 5); ;
-        transform.position = a;
+        position.x += transform.localScale.x * (0.13f / 5);
+        position.y += transform.localScale.y * (0.22f / 5);
+        transform.position = position;
 
 
     }
