@@ -182,56 +182,56 @@ public class MusicSingleTone : MonoBehaviour
     /// </summary>
     int GetMusicInt()
     {
-        int x = 0;
+        int musicIndex = 0;
 
         if (Controller.me.SceneNum == 101 || Controller.me.SceneNum == 100)
         {
-            x = 1;
+            musicIndex = 1;
         }else if (Controller.me.SceneNum == 51 || Controller.me.SceneNum == 511 || Controller.me.SceneNum == 512)
         {
-            x = 12;
+            musicIndex = 12;
         }
         if (Controller.me.SceneNum == 0)
         {
-            x = 2;
+            musicIndex = 2;
         }
         // Range checks come after the special cases, so scene 0 stays 2 and scene 512 stays 12.
         if (Controller.me.SceneNum >= 1 && Controller.me.SceneNum <= 12)
         {
             if (indexOfBGM == 3)
             {
-                x = 4;
+                musicIndex = 4;
             }
             else if (indexOfBGM == 4)
             {
-                x = 5;
+                musicIndex = 5;
             }
             else if (indexOfBGM == 5)
             {
-                x = 3;
+                musicIndex = 3;
             }
             else
             {
-                x = 3;
+                musicIndex = 3;
             }
         }
         if (Controller.me.SceneNum >= 13 && Controller.me.SceneNum <= 25)
         {
             if (indexOfBGM == 6)
             {
-                x = 7;
+                musicIndex = 7;
             }
             else if (indexOfBGM == 7)
             {
-                x = 8;
+                musicIndex = 8;
             }
             else if (indexOfBGM == 8)
             {
-                x = 6;
+                musicIndex = 6;
             }
             else
             {
-                x = 6;
+                musicIndex = 6;
             }
         }
 
@@ -239,19 +239,19 @@ public class MusicSingleTone : MonoBehaviour
         {
             if (indexOfBGM == 9)
             {
-                x = 10;
+                musicIndex = 10;
             }
             else if (indexOfBGM == 10)
             {
-                x = 11;
+                musicIndex = 11;
             }
             else if (indexOfBGM == 11)
             {
-                x = 9;
+                musicIndex = 9;
             }
             else
             {
-                x = 9;
+                musicIndex = 9;
             }
         }
 
@@ -259,19 +259,19 @@ public class MusicSingleTone : MonoBehaviour
         {
             if (indexOfBGM == 6)
             {
-                x = 7;
+                musicIndex = 7;
             }
             else if (indexOfBGM == 7)
             {
-                x = 8;
+                musicIndex = 8;
             }
             else if (indexOfBGM == 8)
             {
-                x = 6;
+                musicIndex = 6;
             }
             else
             {
-                x = 6;
+                musicIndex = 6;
             }
         }
 
@@ -279,22 +279,22 @@ public class MusicSingleTone : MonoBehaviour
         {
             if (indexOfBGM == 3)
             {
-                x = 4;
+                musicIndex = 4;
             }
             else if (indexOfBGM == 4)
             {
-                x = 5;
+                musicIndex = 5;
             }
             else if (indexOfBGM == 5)
             {
-                x = 3;
+                musicIndex = 3;
             }
             else
             {
-                x = 3;
+                musicIndex = 3;
             }
         }
-        return x;
+        return musicIndex;
     }
 
     /// <summary>
@@ -303,19 +303,19 @@ public class MusicSingleTone : MonoBehaviour
     /// </summary>
     void ControlVolume()
     {
-        int tmpVol = PlayerPrefs.GetInt("IsMusicOn", 5);
+        int storedVolume = PlayerPrefs.GetInt("IsMusicOn", 5);
         if (indexOfBGM == 2)
         {
-            GetComponent<AudioSource>().volume = tmpVol * 0.2f * 0.7f;
+            GetComponent<AudioSource>().volume = storedVolume * 0.2f * 0.7f;
         }
         else if (indexOfBGM == 13)
         {
-            GetComponent<AudioSource>().volume = tmpVol * 0.2f * 0.5f;
+            GetComponent<AudioSource>().volume = storedVolume * 0.2f * 0.5f;
         }
         else
         {
-            GetComponent<AudioSource>().volume = tmpVol * 0.2f;
+            GetComponent<AudioSource>().volume = storedVolume * 0.2f;
         }
-        volume = tmpVol;
+        volume = storedVolume;
     }
 }

@@ -63,7 +63,7 @@ public class SteamScript : MonoBehaviour {
 	private bool m_bRealEndingCleared;
 	private int m_iDeathNum;
 	private int m_iZombieNum;
-	private bool m_iZombieKilledLevel0;
+	private bool m_bZombieKilledLevel0;
 	private int m_iRabbitNum;
 	private bool m_bLevel122538Cleared;
 	
@@ -316,7 +316,7 @@ public class SteamScript : MonoBehaviour {
 				}
 				break;
 			case Achievement.ACH_ZOMBIE_HATER:
-				if(m_iZombieKilledLevel0){
+				if(m_bZombieKilledLevel0){
 					UnlockAchievement(achievement);
 				}
 				break;
@@ -408,14 +408,14 @@ public class SteamScript : MonoBehaviour {
 				m_iWorld5RabbitNum = currentWorldRabbit;
 			}
 			
-			int allRbbitNum = 0;
+			int allRabbitNum = 0;
 			// The total is recounted across all 61 levels, so it is right even for worlds not
 			// passed to this call.
 			for(int i = 0; i < 61; i++){
-				allRbbitNum += PlayerPrefs.GetInt("Level" + i + "RabbitCollected",0);
+				allRabbitNum += PlayerPrefs.GetInt("Level" + i + "RabbitCollected",0);
 			}
 			
-			m_iRabbitNum = allRbbitNum;	
+			m_iRabbitNum = allRabbitNum;	
 		}
 	}
 	
@@ -425,7 +425,7 @@ public class SteamScript : MonoBehaviour {
 			// idempotent and the caller must store the count first.
 			m_iZombieNum = PlayerPrefs.GetInt("ZombiesKilled",0);
 			if(Scene == 0){
-				m_iZombieKilledLevel0 = true;
+				m_bZombieKilledLevel0 = true;
 			}
 		}
 	}
@@ -632,8 +632,7 @@ public class SteamScript : MonoBehaviour {
 		}else {
 			// FirstRun is 0 only before the first run with no save file; DeleteAll then clears any
 			// leftover prefs before the defaults are set.
-			int d = PlayerPrefs.GetInt ("FirstRun");
-			if (d == 0) {
+			if (PlayerPrefs.GetInt ("FirstRun") == 0) {
 				PlayerPrefs.DeleteAll ();
 				PlayerPrefs.SetInt ("FirstRun", 1);
 				// Initial values for the audio set to 5.
