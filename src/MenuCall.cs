@@ -62,7 +62,7 @@ public class MenuCall : MonoBehaviour {
 	bool isDEMOCalled;
 	public GameObject DEMOInfo;
 	/// <summary>
-	/// 1 and 2 are the two languages English() can apply. It wraps between them.
+	/// 1 and 2 are the two languages ApplyLanguage() can apply. It wraps between them.
 	/// </summary>
 	int languageIndex = 1;
 
@@ -351,13 +351,13 @@ public class MenuCall : MonoBehaviour {
 					if (cursorIndex == 1) {
 						ModeChange(true);
 					}else if (cursorIndex == 2) {
-						StartCoroutine("FullScreen");
+						StartCoroutine("ApplyGraphics");
 					}
 				}else if (depthIndex == 11) {
 					if (cursorIndex == 1) {
 						LanguageChange(true);
 					}else if (cursorIndex == 2) {
-						StartCoroutine("English");
+						StartCoroutine("ApplyLanguage");
 					}
 				}
 			}
@@ -899,7 +899,7 @@ public class MenuCall : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only changes the displayed choice. Nothing is applied or saved until FullScreen runs. Wraps
+	/// Only changes the displayed choice. Nothing is applied or saved until ApplyGraphics runs. Wraps
 	/// 1..6, so Right on 6 gives 1 and Left on 1 gives 6.
 	/// </summary>
 	void ModeChange(bool leftRight){
@@ -934,8 +934,8 @@ public class MenuCall : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Two-way toggle between the labels for index 1 and 2. Nothing is applied until English()
-	/// runs.
+	/// Two-way toggle between the labels for index 1 and 2. Nothing is applied until
+	/// ApplyLanguage() runs.
 	/// </summary>
 	void LanguageChange(bool leftRight){
 		
@@ -966,7 +966,7 @@ public class MenuCall : MonoBehaviour {
 	/// full screen at the monitor's current resolution, but only if not already full screen.
 	/// Indexes 2 to 6 are windowed sizes.
 	/// </summary>
-	IEnumerator FullScreen(){
+	IEnumerator ApplyGraphics(){
 		
 		isAniMoving = true;
 		TweenAlpha.Begin (Caution2Text, 0.5f, 0f);
@@ -1011,7 +1011,7 @@ public class MenuCall : MonoBehaviour {
 	/// Applies the chosen language: saves it, sets it on the I2 Localization manager and reloads
 	/// the current scene so every label is built again in that language.
 	/// </summary>
-	IEnumerator English(){
+	IEnumerator ApplyLanguage(){
 		
 		isAniMoving = true;
 		TweenAlpha.Begin (Caution2Text, 0.5f, 0f);
@@ -1149,7 +1149,7 @@ public class MenuCall : MonoBehaviour {
 		// "01:02:05". Under an hour only minutes and seconds are shown.
 		int hours = timeConsumed / 60 / 60;
 		int minutes = (timeConsumed / 60) % 60;
-		int seconds = (timeConsumed % 60) % 60;
+		int seconds = timeConsumed % 60;
 		if (hours > 0) {
 			// "[FF7777]", "[ceff55]" and "[-]" are NGUI colour tags. "[-]" ends the last colour.
 			StatsText.GetComponent<UILabel> ().text = "[FF7777]" + AllTextController.instance.TextControl (1055) + "[-]  :  [ceff55]" + rabbitCollected + "[-] " + AllTextController.instance.TextControl (1056) + "\n\n\n[FF7777]" + AllTextController.instance.TextControl (1057) + "[-]  :  [ceff55]" + hours.ToString ("00") + ":" + minutes.ToString ("00") + ":" + seconds.ToString ("00") + "[-] " + AllTextController.instance.TextControl (1058) + " [ceff55]" + clearedLevels + "[-] " + AllTextController.instance.TextControl (1059) + "\n\n\n[FF7777]" + AllTextController.instance.TextControl (1060) + "[-]  :  [ceff55]" + PlayerPrefs.GetInt ("DeathNum", 0) + "\n\n\n[FF7777]" + AllTextController.instance.TextControl (1061) + "[-]  :  [ceff55]" + PlayerPrefs.GetInt ("ZombiesKilled", 0);

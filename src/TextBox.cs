@@ -41,11 +41,11 @@ public class TextBox : MonoBehaviour {
 	}
 
 	public void ReadyToDismiss(){
-		// The coroutine is started by name, so renaming BoolBool silently breaks dismissal.
-		StartCoroutine ("BoolBool");
+		// The coroutine is started by name, so renaming ReadyAfterDelay silently breaks dismissal.
+		StartCoroutine ("ReadyAfterDelay");
 	}
 
-	IEnumerator BoolBool(){
+	IEnumerator ReadyAfterDelay(){
 		// The half-second delay keeps the jump press that finished the text from also closing the
 		// box.
 		yield return new WaitForSeconds(0.5f);
@@ -56,7 +56,7 @@ public class TextBox : MonoBehaviour {
 	//All da parameters are being filled
 	public void MessageOn(string t)
 	{
-		StopCoroutine ("BoolBool");
+		StopCoroutine ("ReadyAfterDelay");
 		boxIsReadyForNext = false;
 		// Fades in only when the box is hidden; an open box just swaps text and restarts typing.
 		if(!boxIsOn){
@@ -74,7 +74,7 @@ public class TextBox : MonoBehaviour {
 	}
 
 	public void MessageOnWithKeyNum(int key){
-		StopCoroutine ("BoolBool");
+		StopCoroutine ("ReadyAfterDelay");
 		boxIsReadyForNext = false;
 		if(key == 1){
 			GetComponent<UILabel>().text = AllTextController.instance.TextControl (14);
@@ -111,7 +111,7 @@ public class TextBox : MonoBehaviour {
 	
 	public void MessageOff()
 	{
-		StopCoroutine ("BoolBool");
+		StopCoroutine ("ReadyAfterDelay");
 		TweenAlpha.Begin(gameObject, 0.25f, 0f);
 		nextButton.enabled = false;
 		boxIsOn = false;
